@@ -16,6 +16,11 @@ namespace WowFontChanger.Annotations
 		}
 	}
 
+	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.Property)]
+	public sealed class NotNullAttribute : Attribute
+	{
+	}
+
 	/// <summary>
 	/// AllowMultiple lets one member carry several providers, each identified by its own name.
 	/// </summary>

@@ -1,0 +1,6 @@
+namespace WowFontChanger
+{
+	public partial class App
+	{
+	}
+}
