@@ -92,28 +92,29 @@ namespace WowFontChanger
 
 				// Items that are disabled, have no font chosen, or point to a file no longer on
 				// disk are skipped without a message.
+				var failedFiles = new List<string>();
 				foreach (var fontItem in _host.FontItems.Where(p => p.Enable && !string.IsNullOrWhiteSpace(p.FontPath) && File.Exists(p.FontPath)))
 				{
-					// One try covers all targets for an item. A failed copy to one folder also
-					// skips that item's remaining folders, but the loop goes on to the next item.
-					try
+					foreach (var fontDir in fontsPath)
 					{
-						foreach (var fontDir in fontsPath)
+						// The item's Name becomes the file name in each Fonts folder. The true
+						// argument overwrites an earlier copy.
+						var tarFilePath = Path.Combine(fontDir, fontItem.Name!);
+						// A failed copy (maybe wow or classic is running) is listed and the other
+						// folders and items are still tried.
+						try
 						{
-							// The item's Name becomes the file name in each Fonts folder. The true
-							// argument overwrites an earlier copy.
-							var tarFilePath = Path.Combine(fontDir, fontItem.Name!);
 							File.Copy(fontItem.FontPath!, tarFilePath, true);
 						}
-					}
-					catch
-					{
-						//ignore because maybe wow or classic is running
+						catch (Exception exception)
+						{
+							failedFiles.Add(tarFilePath + " : " + exception.Message);
+						}
 					}
 				}
 				// Reached whenever validation passed, whether or not individual copies succeeded.
 				_host.SaveSetting();
-				MessageBox.Show("设置完成");
+				MessageBox.Show(failedFiles.Count == 0 ? "设置完成" : "以下字体未能替换(游戏可能正在运行):\n" + string.Join("\n", failedFiles));
 			}
 			catch (Exception exception)
 			{
